@@ -1,0 +1,4 @@
+using BCC.Core;
+public partial class AgentSettings : System.Web.UI.Page
+{
+}
