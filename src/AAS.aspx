@@ -30,6 +30,7 @@
         <tr>
             <td>
                 <asp:SqlDataSource ID="ActivityDataSource" runat="server"
+                    ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                     SelectCommand="SELECT 'Recent activity' as Comment, [Message] FROM aspnet_WebEvent_Events WHERE EventTime = (select MAX(EventTime) FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100604)"
                     ConnectionString="<%$ ConnectionStrings:authStore %>">
                 </asp:SqlDataSource>
@@ -135,6 +136,7 @@
         <tr>
             <td>
                     <asp:SqlDataSource ID="ActivityDataSource2" runat="server"
+                        ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                         SelectCommand="SELECT [Message] FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100604 ORDER BY EventTime DESC"
                         ConnectionString="<%$ ConnectionStrings:authStore %>">
                     </asp:SqlDataSource>

@@ -27,6 +27,7 @@
         <tr>
             <td colspan="2">
             <asp:SqlDataSource ID="ActivityDataSource" runat="server"
+                ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                 SelectCommand="SELECT 'Recent activity' as Comment, [Message] FROM aspnet_WebEvent_Events WHERE EventTime = (select MAX(EventTime) FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100201)"
                 ConnectionString="<%$ ConnectionStrings:authStore %>">
             </asp:SqlDataSource>
@@ -102,6 +103,7 @@
         <tr>
             <td>
                     <asp:SqlDataSource ID="ActivityDataSource2" runat="server"
+                        ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                         SelectCommand="SELECT [Message] FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100201 ORDER BY EventTime DESC"
                         ConnectionString="<%$ ConnectionStrings:authStore %>">
                     </asp:SqlDataSource>

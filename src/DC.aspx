@@ -35,6 +35,7 @@
        <td>
 	        <!-- Grid View for activity log -->
                 <asp:SqlDataSource ID="ActivityDataSource" runat="server"
+                    ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                     SelectCommand="SELECT 'Recent activity' as Comment, [Message] FROM aspnet_WebEvent_Events WHERE EventTime = (select MAX(EventTime) FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100502)"
                     ConnectionString="<%$ ConnectionStrings:authStore %>">
                 </asp:SqlDataSource>
@@ -155,6 +156,7 @@
             <td align="center">
 		    <asp:Label ID="subCaption" runat="server" SkinID="PageCaption"></asp:Label>
                 <asp:SqlDataSource ID="ActivityDataSource2" runat="server"
+                    ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                     SelectCommand="SELECT [Message] FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100502 ORDER BY EventTime DESC"
                     ConnectionString="<%$ ConnectionStrings:authStore %>">
                 </asp:SqlDataSource>

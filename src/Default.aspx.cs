@@ -103,6 +103,10 @@ public partial class Default : System.Web.UI.Page
 		// Cancelling stops the control's own password change; this handler performs the change
 		// itself and reports through ChangePasswordFailureText.
 		e.Cancel = true;
+		// View state is off, so the panel opened by BtnChangePwd_Click must be shown again to
+		// report the outcome (see Page_PreRender).
+		changePwdPanel.Visible = true;
+		passwordChangeAttempted = true;
 
 		UserFacade userfa = UserFacade.Instance;
 		User user = userfa.User;
@@ -184,6 +188,19 @@ public partial class Default : System.Web.UI.Page
 			ChPwd.CssClass = "ResszUgehwwgr7PrbQlzHedllkRtlugqlt989h4n4y-g5u5-3394-8400-3m4516k8091i";
 		}
     }
+
+	private bool passwordChangeAttempted;
+
+	// The ChangePassword control shows no failure text for a cancelled change, so the text that
+	// ChangePassword_Click left is shown in lblStatus.
+	protected void Page_PreRender(object sender, EventArgs e)
+	{
+		if (passwordChangeAttempted)
+		{
+			lblStatus.Text = ChPwd.ChangePasswordFailureText;
+			lblStatus.Visible = true;
+		}
+	}
 
 	protected void CancelButton_Click(object sender, EventArgs e)
 	{

@@ -26,6 +26,7 @@
         <tr>
             <td colspan="2">
             <asp:SqlDataSource ID="ActivityDataSource" runat="server"
+                ProviderName="<%$ ConnectionStrings:authStore.ProviderName %>"
                 ConnectionString="<%$ ConnectionStrings:authStore %>"
                 SelectCommand="SELECT 'Recent activity' as Comment, [Message] FROM aspnet_WebEvent_Events WHERE EventTime = (select MAX(EventTime) FROM aspnet_WebEvent_Events WHERE EventType = 'BCC.Core.BCCWebAuditEvent' and EventCode = 100301)">
             </asp:SqlDataSource>

@@ -2,6 +2,11 @@ using System;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Security.Principal;
+using System.Data.SqlClient;
 public partial class _template : System.Web.UI.MasterPage
 {
     /// <summary>
@@ -11,4 +16,50 @@ public partial class _template : System.Web.UI.MasterPage
     protected void Page_Load(object sender, EventArgs e)
     {
     }
+}
+
+public partial class Template : System.Web.UI.MasterPage
+{
+    public bool 
+        IsLogoutEnabled
+    {
+        get
+        {
+            // Logout visibility is the only state kept; the user panel is set alongside it but not
+            // read back.
+            if (btnLogout.Visible == true)
+            {
+                return true;
+            }
+            return false;
+        }
+        set
+        {
+            // The logout button and the user panel are always shown or hidden together.
+            btnLogout.Visible = value;
+            UserInformation.Visible = value;
+        }
+    }
+
+    public string
+        UIUser
+    {
+        get
+        {
+            // The user name lives in the lblUserName label inside UserInformation; the cast throws
+            // if that label is missing.
+            return ((Label)UserInformation.FindControl("lblUserName")).Text;
+        }
+        set
+        {
+            ((Label)UserInformation.FindControl("lblUserName")).Text = value;
+        }
+    }
+
+    #region EventHandlers
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+    #endregion
 }

@@ -8,6 +8,17 @@ using System.Web.UI.HtmlControls;
 
 public partial class Controls_AgentIndicator : System.Web.UI.UserControl
 {
+    private string status = "";
+
+    /// <summary>
+    /// The agent's status, shown as a coloured slider.
+    /// </summary>
+    public string Status
+    {
+        get { return status; }
+        set { status = value ?? ""; }
+    }
+
     protected void Page_Load(object sender, EventArgs e)
     {
         // Width is fixed at 150px so every status image renders the same size.
