@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Web;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace BCC.Tests
+{
+    /// <summary>
+    /// Starts the site with start.sh when it is not already answering, and stops what it started.
+    /// </summary>
+    public class SiteFixture : IDisposable
+    {
+        public const string SiteUrl = "http://127.0.0.1:8080/";
+        public static readonly string Root = Path.GetFullPath(Path.Combine(
+            Path.GetDirectoryName(typeof(SiteFixture).Assembly.Location), "..", ".."));
+        private readonly bool started;
+
+        public SiteFixture()
+        {
+            if (Answers())
+                return;
+            Run("start.sh", "--no-build");
+            started = true;
+        }
+
+        private static bool Answers()
+        {
+            try
+            {
+                using (HttpClient client = new HttpClient())
+                    return client.GetAsync(SiteUrl + "Default.aspx").Result.IsSuccessStatusCode;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        private static void Run(string script, string arguments)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, script) + " " + arguments)
+            {
+                UseShellExecute = false
+            }))
+            {
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                    throw new InvalidOperationException(script + " failed with exit code " + process.ExitCode);
+            }
+        }
+
+        public void Dispose()
+        {
+            if (started)
+                Run("stop.sh", "");
+        }
+    }
+
+    [CollectionDefinition("Site")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+
+    /// <summary>
+    /// The authStore database of the started site, for arranging and checking test data.
+    /// </summary>
+    public static class AuthStore
+    {
+        public static string PathOf(string database = "authStore.db")
+        {
+            return Path.Combine(SiteFixture.Root, "src", "App_Data", database);
+        }
+
+        public static object Scalar(string sql, params object[] nameValuePairs)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + PathOf()))
+            {
+                connection.Open();
+                SqliteCommand command = connection.CreateCommand();
+                command.CommandText = sql;
+                for (int i = 0; i < nameValuePairs.Length; i += 2)
+                    command.Parameters.AddWithValue((string)nameValuePairs[i], nameValuePairs[i + 1]);
+                return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>Adds a user with that password (and optionally an organisation unit) and returns its name.</summary>
+        public static string CreateUser(string password, bool approved = true, bool withOrganizationUnit = false)
+        {
+            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string id = Guid.NewGuid().ToString();
+            string salt = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+            Scalar("INSERT INTO aspnet_Users (UserId, UserName, LoweredUserName) VALUES (@id, @name, @name)",
+                "@id", id, "@name", name);
+            Scalar("INSERT INTO aspnet_Membership (UserId, Password, PasswordSalt, IsApproved, LastLoginDate) " +
+                "VALUES (@id, @hash, @salt, @approved, '2026-10-01 12:30:00')",
+                "@id", id, "@hash", Stubs.Security.AuthStoreMembershipProvider.Hash(salt, password), "@salt", salt,
+                "@approved", approved ? 1 : 0);
+            if (withOrganizationUnit)
+            {
+                Scalar("INSERT INTO OrganizationUnits (Name) VALUES (@name)", "@name", name);
+                Scalar("INSERT INTO OrganizationUnitUsers (UserId, OrganizationID) " +
+                    "SELECT @id, OrganizationID FROM OrganizationUnits WHERE Name = @name", "@id", id, "@name", name);
+            }
+            return name;
+        }
+    }
+
+    /// <summary>
+    /// Drives the site as a browser does: keeps cookies, and posts a page's form back with its
+    /// hidden fields.
+    /// </summary>
+    public class Browser
+    {
+        private readonly CookieContainer cookies = new CookieContainer();
+        private readonly HttpClient client;
+
+        public string Html { get; private set; }
+        public Uri Url { get; private set; }
+
+        public Browser()
+        {
+            client = new HttpClient(new HttpClientHandler { CookieContainer = cookies });
+            client.Timeout = TimeSpan.FromMinutes(5);
+        }
+
+        public string Get(string path)
+        {
+            return Keep(client.GetAsync(SiteFixture.SiteUrl + path).Result);
+        }
+
+        /// <summary>Posts the current page's form with its hidden fields, the given fields and the event target.</summary>
+        public string PostBack(IDictionary<string, string> fields, string eventTarget = "")
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
+                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            form["__EVENTTARGET"] = eventTarget;
+            form["__EVENTARGUMENT"] = "";
+            foreach (KeyValuePair<string, string> field in fields)
+                form[field.Key] = field.Value;
+            string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
+            return Keep(client.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
+        }
+
+        /// <summary>Clicks the LinkButton (a __doPostBack link) of the current page whose name ends with the suffix.</summary>
+        public string Click(string suffix)
+        {
+            string target = Regex.Matches(Html, "__doPostBack\\(&#39;([^&]*)&#39;").Cast<Match>()
+                .Select(m => m.Groups[1].Value).First(name => name.EndsWith(suffix, StringComparison.Ordinal));
+            return PostBack(new Dictionary<string, string>(), target);
+        }
+
+        /// <summary>The name of the current page's form field whose name ends with the given suffix.</summary>
+        public string Field(string suffix)
+        {
+            return Regex.Matches(Html, "name=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value)
+                .First(name => name.EndsWith(suffix, StringComparison.Ordinal));
+        }
+
+        private string Keep(HttpResponseMessage response)
+        {
+            Url = response.RequestMessage.RequestUri;
+            Html = response.Content.ReadAsStringAsync().Result;
+            Assert.True(response.IsSuccessStatusCode, (int)response.StatusCode + " " + Url + "\n" + Html);
+            return Html;
+        }
+
+        public string SignIn(string user, string password)
+        {
+            Get("Default.aspx");
+            return PostBack(new Dictionary<string, string>
+            {
+                { Field("myLogin$UserName"), user },
+                { Field("myLogin$Password"), password },
+                { Field("myLogin$LoginButton"), "Log In" }
+            });
+        }
+    }
+}
