@@ -3,6 +3,21 @@
 <%@ Register Assembly="BCC.Controls" Namespace="BCC.Controls" TagPrefix="bcc" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="leftContentPlaceHolder" runat="server">
+    <script type="text/javascript">
+        // The header checkbox (isHeader true) checks or unchecks every row checkbox whose id holds
+        // rowName; a row click (isHeader false) checks the header only when every row is checked.
+        function setCheckBoxState(headerId, rowName, column, isHeader) {
+            var header = document.getElementById(headerId);
+            var inputs = document.getElementsByTagName('input');
+            var allChecked = true;
+            for (var i = 0; i < inputs.length; i++) {
+                if (inputs[i].type != 'checkbox' || inputs[i].id.indexOf(rowName) < 0) continue;
+                if (isHeader) inputs[i].checked = header.checked;
+                else if (!inputs[i].checked) allChecked = false;
+            }
+            if (!isHeader && header) header.checked = allChecked;
+        }
+    </script>
     <table border="0" bordercolor="#5D7B9D" width="99%" cellpadding="0" cellspacing="0" align="left">
         <tr>
             <td colspan="2" align="center">
@@ -61,6 +76,9 @@
                                     ForeColor="White" GridLines="Both" Width="100%" OnRowDataBound="gridServices_RowDataBound">
                                     <Columns>
                                         <asp:TemplateField>
+                                            <HeaderTemplate>
+                                                <asp:CheckBox ID="headerCBox" runat="server" />
+                                            </HeaderTemplate>
                                             <ItemTemplate>
                                                 <asp:CheckBox ID="chkBoxService" runat="server" />
                                             </ItemTemplate>

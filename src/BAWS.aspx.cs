@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
@@ -13,7 +19,84 @@ using SmartCard.Services;
 
 public partial class Service : System.Web.UI.Page
 {
+    #region Fields
+
+    /// <summary>The header row's checkbox; a stand-in until the header row is bound.</summary>
+    protected CheckBox headerCheckbox = new CheckBox();
+
+    /// <summary>The text that the last start or stop attempt handed back.</summary>
+    protected StringBuilder errorString = new StringBuilder();
+
+    protected List<string> errorList = new List<string>();
+    protected List<string> successList = new List<string>();
+
+    /// <summary>The signed-in user's name.</summary>
+    protected string UIUser
+    {
+        get { return Context.User.Identity.Name; }
+    }
+
+    #endregion
+
+    #region Private Functions
+
+    /// <summary>
+    /// Binds the Windows services that the filter file names (one a line; its path is the
+    /// appSetting ServicesFilterFile) with their status.
+    /// </summary>
+    private void FillServices()
+    {
+        HashSet<string> filter = new HashSet<string>(File.ReadAllLines(
+            Server.MapPath(ConfigurationManager.AppSettings["ServicesFilterFile"])).Select(line => line.Trim()),
+            StringComparer.OrdinalIgnoreCase);
+        DataTable services = new DataTable();
+        services.Columns.Add("ServiceName");
+        services.Columns.Add("ServiceStatus");
+        foreach (ServiceController service in ServiceController.GetServices())
+            if (filter.Contains(service.ServiceName))
+                services.Rows.Add(service.ServiceName, service.Status.ToString());
+        gridServices.DataSource = services;
+        gridServices.DataBind();
+    }
+
+    /// <summary>
+    /// Shows the signed-in user and the log-out control on the master page.
+    /// </summary>
+    private void FillAuthenticatedUsers()
+    {
+        Template master = (Template)Master;
+        master.UIUser = UIUser;
+        master.IsLogoutEnabled = true;
+    }
+
+    /// <summary>
+    /// After Start or Stop: binds the services with fresh statuses, lists the failed ones with
+    /// their reasons and shows the recent-activity row.
+    /// </summary>
+    private void pageReFresh(object sender, GridView grid)
+    {
+        FillServices();
+        lblError.Text = HttpUtility.HtmlEncode(String.Join("; ", errorList));
+        UserActivityGrid.Visible = true;
+        UserActivityGrid.DataBind();
+    }
+
+    #endregion
+
     #region EventHandlers
+
+    /// <summary>
+    /// On a postback the rows are bound before the posted checkbox states are loaded into them,
+    /// since view state is off and Start and Stop walk those rows.
+    /// </summary>
+    protected void Page_Init(object sender, EventArgs e)
+    {
+        if (IsPostBack)
+        {
+            FillServices();
+            FillAuthenticatedUsers();
+        }
+    }
 
     /// <summary>
     /// Fill the GridView when system is loaded
@@ -41,9 +124,9 @@ public partial class Service : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.Header)
         {
-            // The header row is bound before any data row, so Rows.Count is still zero here while
-            // the grid binds; a non-empty grid can still take this branch.
-            if (gridServices.Rows.Count == 0)
+            // The header row is bound before any data row, so the services to list are counted
+            // in the data source, not in Rows.
+            if (((DataTable)gridServices.DataSource).Rows.Count == 0)
             {
                 headerCheckbox.Enabled = false;
                 btnSelectAll2.Enabled = false;
