@@ -12,6 +12,7 @@ if [ ! -f src/App_Data/authStore.db ]; then
     sqlite3 src/App_Data/authStore.db < stubs/authStore.seed.sql
 fi
 [ -f src/App_Data/WindowsServices.state ] || cp stubs/WindowsServices.state src/App_Data/
+[ -f src/App_Data/ControlCenterAgent.exe.config ] || cp stubs/agent/ControlCenterAgent.exe.config src/App_Data/
 export MONO_IOMAP=all
 nohup fastcgi-mono-server4 \
     /applications=127.0.0.1:8080:/:"$ROOT/src/",127.0.0.1:8081:/:"$ROOT/stubs/web/" \

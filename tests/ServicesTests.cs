@@ -117,5 +117,56 @@ namespace BCC.Tests
                 Assert.Equal(entries, System.Convert.ToInt32(AuthStore.Scalar("SELECT COUNT(*) FROM aspnet_WebEvent_Events")));
             });
         }
+    
+        [Fact]
+        public void AgentServiceStopsAndStartsWithAuditEntries()
+        {
+            WithServices("ControlCenterAgent=Running\n", () =>
+            {
+                Browser browser = SignedIn();
+                browser.Get("AAS.aspx");
+                Assert.Contains(">Running<", Row(browser.Html, "ControlCenterAgent"));
+                string html = Act(browser, "btnStop", "ControlCenterAgent");
+                Assert.Contains(">Stopped<", Row(html, "ControlCenterAgent"));
+                Assert.Contains("User " + user + " has requested to stop services. Services stopped : ControlCenterAgent", html);
+                html = Act(browser, "btnStart2", "ControlCenterAgent");
+                Assert.Contains(">Running<", Row(html, "ControlCenterAgent"));
+                Assert.Contains("Recent activity", html);
+                Assert.Contains("User " + user + " has requested to start services. Services started : ControlCenterAgent", html);
+
+                int entries = System.Convert.ToInt32(AuthStore.Scalar("SELECT COUNT(*) FROM aspnet_WebEvent_Events WHERE EventCode = 100604"));
+                Assert.DoesNotContain("chkBoxService\" checked", Act(browser, "btnDeselectAll"));
+                Act(browser, "btnStart");
+                Assert.Equal(entries, System.Convert.ToInt32(AuthStore.Scalar("SELECT COUNT(*) FROM aspnet_WebEvent_Events WHERE EventCode = 100604")));
+            });
+        }
+
+        [Fact]
+        public void AgentSettingsAreWrittenIntoItsConfigurationFile()
+        {
+            string file = AuthStore.PathOf("ControlCenterAgent.exe.config");
+            string saved = File.ReadAllText(file);
+            try
+            {
+                Browser browser = SignedIn();
+                browser.Get("AAS.aspx");
+                Assert.Contains("value=\"localhost\"", browser.Html);
+                browser.PostBack(new Dictionary<string, string>
+                {
+                    { browser.Field("setting1$txtValue"), "mail.example.org" },
+                    { browser.Field("setting2$txtValue"), "2525" }
+                }, "ctl00$leftContentPlaceHolder$lnkSaveEmailProp");
+                Assert.Contains("Agent settings updated successfully", browser.Html);
+                Assert.Contains("has updated the agent settings : SmtpServer = mail.example.org, SmtpPort = 2525", browser.Html);
+                Assert.Contains("key=\"SmtpPort\" value=\"2525\"", File.ReadAllText(file));
+                browser.Get("AAS.aspx");
+                Assert.Contains("value=\"mail.example.org\"", browser.Html);
+                Assert.Contains("value=\"60\"", browser.Html);
+            }
+            finally
+            {
+                File.WriteAllText(file, saved);
+            }
+        }
     }
 }

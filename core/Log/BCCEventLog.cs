@@ -10,7 +10,13 @@ namespace BCC.Core.Log
         /// <summary>Windows services started (BAWS.aspx).</summary>
         SMARTCARDCTRLPANEL_007 = 201007,
         /// <summary>Windows services stopped (BAWS.aspx).</summary>
-        SMARTCARDCTRLPANEL_008 = 201008
+        SMARTCARDCTRLPANEL_008 = 201008,
+        /// <summary>Agent service started (AAS.aspx).</summary>
+        BCCAGENT_001 = 604001,
+        /// <summary>Agent service stopped (AAS.aspx).</summary>
+        BCCAGENT_002 = 604002,
+        /// <summary>Agent settings updated (AAS.aspx).</summary>
+        BCCAGENT_003 = 604003
     }
 
     public enum EventSeverityEnumeration
