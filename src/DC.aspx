@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/template.master" AutoEventWireup="true" CodeFile="DC.aspx.cs" Inherits="DeploymentConfiguration" Title="" EnableViewState="true" %>
+<%@ Page Language="C#" MasterPageFile="~/template.master" AutoEventWireup="true" CodeFile="DC.aspx.cs" Inherits="DeploymentConfiguration" Title="" EnableViewState="true" ValidateRequest="false" %>
 
 <%@ Register Src="~/Controls/AgentIndicator.ascx" TagName="AgentIndicator" TagPrefix="uc1" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="leftContentPlaceHolder" Runat="Server">
@@ -11,7 +11,7 @@
         </tr>
         <tr>
                 <td>
-                    <asp:UpdatePanel ID="upError" runat="server">
+                    <asp:UpdatePanel ID="upError" runat="server" UpdateMode="Conditional">
                     <ContentTemplate>
                         <table border="0" width="100%" bgcolor="#CECECE" cellpadding="0" cellspacing="0" align="left">
                         <tr>
@@ -97,7 +97,7 @@
 		        </table>
                 </asp:Panel>
                 <!-- Update Panel starts here -->
-                <asp:UpdatePanel ID="upTextArea" runat="server" Visible="false">
+                <asp:UpdatePanel ID="upTextArea" runat="server" UpdateMode="Conditional" Visible="false">
                 <ContentTemplate>   
                     <table border="1" bordercolor="#C0C0C0" bgcolor="#FFFFCC" width="100%" cellpadding="0" cellspacing="0" align="left">
                     <tr>

@@ -14,7 +14,6 @@ using System.IO;
 using System.Xml;
 
 using BCC.Core.Services;
-using BCC.Core.Domains;
 #endregion
 
 public partial class DeploymentConfiguration : System.Web.UI.Page

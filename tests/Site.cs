@@ -133,7 +133,12 @@ namespace BCC.Tests
 
         public string Get(string path)
         {
-            return Keep(client.GetAsync(SiteFixture.SiteUrl + path).Result);
+            return GetAbsolute(SiteFixture.SiteUrl + path);
+        }
+
+        public string GetAbsolute(string url)
+        {
+            return Keep(client.GetAsync(url).Result);
         }
 
         /// <summary>Posts the current page's form with its hidden fields, the given fields and the event target.</summary>

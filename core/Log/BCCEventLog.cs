@@ -16,7 +16,9 @@ namespace BCC.Core.Log
         /// <summary>Agent service stopped (AAS.aspx).</summary>
         BCCAGENT_002 = 604002,
         /// <summary>Agent settings updated (AAS.aspx).</summary>
-        BCCAGENT_003 = 604003
+        BCCAGENT_003 = 604003,
+        /// <summary>Deployment configuration updated through the agent (DC.aspx).</summary>
+        DEPLOYMENTCONFIGURATION_001 = 502001
     }
 
     public enum EventSeverityEnumeration
