@@ -13,7 +13,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using System.Xml;
 
-using BCC.Core.Services;
+using BCC.Core.Domains;
 #endregion
 
 public partial class DeploymentConfiguration : System.Web.UI.Page

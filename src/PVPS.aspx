@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/template.master" AutoEventWireup="true" CodeFile="PVPS.aspx.cs" Inherits="PartnerWebService" %>
+<%@ Page Language="C#" MasterPageFile="~/template.master" AutoEventWireup="true" CodeFile="PVPS.aspx.cs" Inherits="PartnerWebService" ValidateRequest="false" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="leftContentPlaceHolder" runat="server">
 

@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.IO;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -164,6 +166,21 @@ public partial class PartnerWebService : System.Web.UI.Page
         outResponse.Text = result;
         Session["serviceResponse"] = result;
         result = null;
+    }
+
+    /// <summary>
+    /// Keeps an exchange in the service's own folder under the appSetting MessagesFolder: the
+    /// endpoint, the fault log files (when the service answered with a fault) and the response.
+    /// </summary>
+    private void PersistMessagesLocallyToSpecificService(string service, string endpoint, string response,
+        string faultLogFileRequest, string faultLogFileResponse)
+    {
+        string folder = Path.Combine(Server.MapPath(ConfigurationManager.AppSettings["MessagesFolder"]), service);
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".txt"),
+            "Endpoint: " + endpoint + Environment.NewLine +
+            "Fault request: " + faultLogFileRequest + Environment.NewLine +
+            "Fault response: " + faultLogFileResponse + Environment.NewLine + Environment.NewLine + response);
     }
         
 }

@@ -1,6 +1,6 @@
 using System.Configuration;
 
-namespace BCC.Core.Services
+namespace BCC.Core.Domains
 {
     /// <summary>
     /// The role names and the settings of the site.
