@@ -11,6 +11,7 @@ if [ ! -f src/App_Data/authStore.db ]; then
     sqlite3 src/App_Data/authStore.db < src/App_Data/authStore.sql
     sqlite3 src/App_Data/authStore.db < stubs/authStore.seed.sql
 fi
+[ -f src/App_Data/Management.db ] || sqlite3 src/App_Data/Management.db < stubs/management.sql
 [ -f src/App_Data/WindowsServices.state ] || cp stubs/WindowsServices.state src/App_Data/
 [ -f src/App_Data/ControlCenterAgent.exe.config ] || cp stubs/agent/ControlCenterAgent.exe.config src/App_Data/
 export MONO_IOMAP=all

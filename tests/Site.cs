@@ -142,17 +142,23 @@ namespace BCC.Tests
         }
 
         /// <summary>Posts the current page's form with its hidden fields, the given fields and the event target.</summary>
-        public string PostBack(IDictionary<string, string> fields, string eventTarget = "")
+        public string PostBack(IDictionary<string, string> fields, string eventTarget = "", string eventArgument = "")
+        {
+            return Keep(Send(fields, eventTarget, eventArgument));
+        }
+
+        /// <summary>Posts the current page's form back, as PostBack does, and returns the response as it is.</summary>
+        public HttpResponseMessage Send(IDictionary<string, string> fields, string eventTarget, string eventArgument = "")
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
             foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
                 form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
             form["__EVENTTARGET"] = eventTarget;
-            form["__EVENTARGUMENT"] = "";
+            form["__EVENTARGUMENT"] = eventArgument;
             foreach (KeyValuePair<string, string> field in fields)
                 form[field.Key] = field.Value;
             string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
-            return Keep(client.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
+            return client.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result;
         }
 
         /// <summary>Clicks the LinkButton (a __doPostBack link) of the current page whose name ends with the suffix.</summary>
