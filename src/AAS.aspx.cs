@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
-using System.ServiceProcess;
 using System.Text;
 using System.Web;
 using System.Web.UI;
@@ -34,14 +32,7 @@ public partial class AgentSettings : System.Web.UI.Page
     /// </summary>
     private void FillAgentService()
     {
-        DataTable services = new DataTable();
-        services.Columns.Add("ServiceName");
-        services.Columns.Add("ServiceStatus");
-        string name = ConfigurationManager.AppSettings["AgentServiceName"];
-        foreach (ServiceController service in ServiceController.GetServices())
-            if (string.Equals(service.ServiceName, name, StringComparison.OrdinalIgnoreCase))
-                services.Rows.Add(service.ServiceName, service.Status.ToString());
-        gridBCCAgent.DataSource = services;
+        gridBCCAgent.DataSource = clsCommon.GetServices(new[] { ConfigurationManager.AppSettings["AgentServiceName"] });
         gridBCCAgent.DataBind();
     }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.ServiceProcess;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
@@ -46,16 +45,8 @@ public partial class Service : System.Web.UI.Page
     /// </summary>
     private void FillServices()
     {
-        HashSet<string> filter = new HashSet<string>(File.ReadAllLines(
-            Server.MapPath(ConfigurationManager.AppSettings["ServicesFilterFile"])).Select(line => line.Trim()),
-            StringComparer.OrdinalIgnoreCase);
-        DataTable services = new DataTable();
-        services.Columns.Add("ServiceName");
-        services.Columns.Add("ServiceStatus");
-        foreach (ServiceController service in ServiceController.GetServices())
-            if (filter.Contains(service.ServiceName))
-                services.Rows.Add(service.ServiceName, service.Status.ToString());
-        gridServices.DataSource = services;
+        gridServices.DataSource = clsCommon.GetServices(File.ReadAllLines(
+            Server.MapPath(ConfigurationManager.AppSettings["ServicesFilterFile"])).Select(line => line.Trim()));
         gridServices.DataBind();
     }
 

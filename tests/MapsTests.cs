@@ -7,15 +7,6 @@ namespace BCC.Tests
     [Collection("Site")]
     public class MapsTests
     {
-        private static Browser Open()
-        {
-            Browser browser = new Browser();
-            string user = AuthStore.CreateUser("Right#2026");
-            browser.SignIn(user, "Right#2026");
-            browser.Get("BAM.aspx");
-            return browser;
-        }
-
         private static int Count(string html, string text)
         {
             return html.Split(new[] { text }, 0).Length - 1;
@@ -33,7 +24,7 @@ namespace BCC.Tests
         [Fact]
         public void ListsMapsTwentyFiveAPageWithTheApplications()
         {
-            Browser browser = Open();
+            Browser browser = Browser.SignedInTo("BAM.aspx");
             Assert.Contains("Configured BizTalk Applications", browser.Html);
             Assert.Contains("Partners", browser.Html);
             Assert.Contains("<th scope=\"col\">Source schema</th>", browser.Html);
@@ -49,7 +40,7 @@ namespace BCC.Tests
         [Fact]
         public void SearchShowsMatchingMapsOrTheEmptyPanel()
         {
-            Browser browser = Open();
+            Browser browser = Browser.SignedInTo("BAM.aspx");
             string html = Search(browser, "Refund");
             Assert.Equal(1, Count(html, "ToPartner</td>"));
             Assert.Contains(">Payments.Maps.RefundToPartner</td>", html);
@@ -61,7 +52,7 @@ namespace BCC.Tests
         [Fact]
         public void ExportSendsTheSearchedMapsAsAnExcelFile()
         {
-            Browser browser = Open();
+            Browser browser = Browser.SignedInTo("BAM.aspx");
             HttpResponseMessage response = browser.Send(new Dictionary<string, string> { { browser.Field("$txtSearch"), "Order" } },
                 "ctl00$leftContentPlaceHolder$btnExportToExcel2");
             Assert.Equal("application/vnd.ms-excel", response.Content.Headers.ContentType.MediaType);

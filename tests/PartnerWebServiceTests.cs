@@ -10,15 +10,6 @@ namespace BCC.Tests
     {
         private const string Endpoint = "http://127.0.0.1:8081/PartnerService.ashx?service=";
 
-        private static Browser Open()
-        {
-            Browser browser = new Browser();
-            string user = AuthStore.CreateUser("Right#2026");
-            browser.SignIn(user, "Right#2026");
-            browser.Get("PVPS.aspx");
-            return browser;
-        }
-
         private static string Choose(Browser browser, string service)
         {
             string list = browser.Field("$dListServices");
@@ -41,7 +32,7 @@ namespace BCC.Tests
         [Fact]
         public void ChoosingAServiceShowsItsRequestAndInvokingItShowsTheAnswer()
         {
-            Browser browser = Open();
+            Browser browser = Browser.SignedInTo("PVPS.aspx");
             Assert.Equal(5, browser.Html.Split(new[] { "<option " }, 0).Length - 1);
             Assert.Contains("value=\"" + Endpoint + "TransferFirstPartySafeAccount\"", browser.Html);
             string html = Choose(browser, "SafeAccountAccess6");
@@ -60,7 +51,7 @@ namespace BCC.Tests
         [Fact]
         public void MalformedRequestShowsTheFaultAndLogsItAndADeadEndpointShowsTheException()
         {
-            Browser browser = Open();
+            Browser browser = Browser.SignedInTo("PVPS.aspx");
             string html = Invoke(browser, "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><Broken>");
             Assert.Contains("soap:Fault", html);
             Assert.Contains("faultcode", html);

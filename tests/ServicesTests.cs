@@ -48,34 +48,23 @@ namespace BCC.Tests
             return html.Substring(start, html.IndexOf("</tr>", start) - start);
         }
 
-        private static string user;
-
-        private static Browser SignedIn()
-        {
-            Browser browser = new Browser();
-            user = AuthStore.CreateUser("Right#2026");
-            browser.SignIn(user, "Right#2026");
-            browser.Get("BAWS.aspx");
-            return browser;
-        }
-
         [Fact]
         public void ListsTheServicesOfTheFilterFileWithTheirStatus()
         {
             WithServices(Known, () =>
             {
-                string html = SignedIn().Html;
+                string html = Browser.SignedInTo("BAWS.aspx").Html;
                 Assert.Contains("Images/ok.png", Row(html, "IntegrationHostInstance"));
                 Assert.Contains(">Stopped<", Row(html, "RuleEngineUpdateService"));
                 Assert.Contains("Images/error.png", Row(html, "RuleEngineUpdateService"));
                 Assert.DoesNotContain("PrintSpooler", html);
                 Assert.Contains("onclick=\"javascript:setCheckBoxState(&#39;", html);
-                Browser browser = SignedIn();
+                Browser browser = Browser.SignedInTo("BAWS.aspx");
                 Assert.DoesNotContain("chkBoxService\" checked", Act(browser, "btnDeselectAll2", "RuleEngineUpdateService"));
                 Assert.Equal(4, Act(browser, "btnSelectAll").Split(new[] { "chkBoxService\" checked" }, 0).Length - 1);
             });
             WithServices("PrintSpooler=Running\n", () =>
-                Assert.Contains("Unable to find Windows services. Check the Filter file.", SignedIn().Html));
+                Assert.Contains("Unable to find Windows services. Check the Filter file.", Browser.SignedInTo("BAWS.aspx").Html));
         }
 
         [Fact]
@@ -83,17 +72,17 @@ namespace BCC.Tests
         {
             WithServices(Known, () =>
             {
-                Browser browser = SignedIn();
+                Browser browser = Browser.SignedInTo("BAWS.aspx");
                 string html = Act(browser, "btnStop", "IntegrationHostInstance", "IntegrationIsolatedHost");
                 Assert.Contains(">Stopped<", Row(html, "IntegrationHostInstance"));
                 Assert.Contains(">Stopped<", Row(html, "IntegrationIsolatedHost"));
                 Assert.Contains(">Running<", Row(html, "EnterpriseSingleSignOn"));
                 Assert.Contains("Recent activity", html);
-                Assert.Contains("User " + user + " has requested to stop services.Services stopped : IntegrationHostInstance,IntegrationIsolatedHost", html);
+                Assert.Contains("User " + browser.UserName + " has requested to stop services.Services stopped : IntegrationHostInstance,IntegrationIsolatedHost", html);
 
                 html = Act(browser, "btnStart2", "IntegrationHostInstance", "IntegrationIsolatedHost");
                 Assert.Contains(">Running<", Row(html, "IntegrationHostInstance"));
-                Assert.Contains("User " + user + " has requested to start services. Services started : IntegrationHostInstance,IntegrationIsolatedHost", html);
+                Assert.Contains("User " + browser.UserName + " has requested to start services. Services started : IntegrationHostInstance,IntegrationIsolatedHost", html);
             });
         }
 
@@ -102,10 +91,10 @@ namespace BCC.Tests
         {
             WithServices(Known, () =>
             {
-                Browser browser = SignedIn();
+                Browser browser = Browser.SignedInTo("BAWS.aspx");
                 string html = Act(browser, "btnStart", "EnterpriseSingleSignOn");
                 Assert.Contains("_errorImg\"", html);
-                Assert.Contains("User " + user + " has requested to start services. Error in starting services : EnterpriseSingleSignOn : Cannot start service EnterpriseSingleSignOn", html);
+                Assert.Contains("User " + browser.UserName + " has requested to start services. Error in starting services : EnterpriseSingleSignOn : Cannot start service EnterpriseSingleSignOn", html);
 
                 html = Act(browser, "btnStop", "EnterpriseSingleSignOn", "RuleEngineUpdateService");
                 Assert.Contains("Error in stopping services : RuleEngineUpdateService : Cannot stop service RuleEngineUpdateService", html);
@@ -123,16 +112,15 @@ namespace BCC.Tests
         {
             WithServices("ControlCenterAgent=Running\n", () =>
             {
-                Browser browser = SignedIn();
-                browser.Get("AAS.aspx");
+                Browser browser = Browser.SignedInTo("AAS.aspx");
                 Assert.Contains(">Running<", Row(browser.Html, "ControlCenterAgent"));
                 string html = Act(browser, "btnStop", "ControlCenterAgent");
                 Assert.Contains(">Stopped<", Row(html, "ControlCenterAgent"));
-                Assert.Contains("User " + user + " has requested to stop services. Services stopped : ControlCenterAgent", html);
+                Assert.Contains("User " + browser.UserName + " has requested to stop services. Services stopped : ControlCenterAgent", html);
                 html = Act(browser, "btnStart2", "ControlCenterAgent");
                 Assert.Contains(">Running<", Row(html, "ControlCenterAgent"));
                 Assert.Contains("Recent activity", html);
-                Assert.Contains("User " + user + " has requested to start services. Services started : ControlCenterAgent", html);
+                Assert.Contains("User " + browser.UserName + " has requested to start services. Services started : ControlCenterAgent", html);
 
                 int entries = System.Convert.ToInt32(AuthStore.Scalar("SELECT COUNT(*) FROM aspnet_WebEvent_Events WHERE EventCode = 100604"));
                 Assert.DoesNotContain("chkBoxService\" checked", Act(browser, "btnDeselectAll"));
@@ -148,8 +136,7 @@ namespace BCC.Tests
             string saved = File.ReadAllText(file);
             try
             {
-                Browser browser = SignedIn();
-                browser.Get("AAS.aspx");
+                Browser browser = Browser.SignedInTo("AAS.aspx");
                 Assert.Contains("value=\"localhost\"", browser.Html);
                 browser.PostBack(new Dictionary<string, string>
                 {

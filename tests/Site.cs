@@ -184,8 +184,21 @@ namespace BCC.Tests
             return Html;
         }
 
+        /// <summary>The user that this browser last signed in as.</summary>
+        public string UserName { get; private set; }
+
+        /// <summary>A browser signed in as a new user, on the given page.</summary>
+        public static Browser SignedInTo(string page)
+        {
+            Browser browser = new Browser();
+            browser.SignIn(AuthStore.CreateUser("Right#2026"), "Right#2026");
+            browser.Get(page);
+            return browser;
+        }
+
         public string SignIn(string user, string password)
         {
+            UserName = user;
             Get("Default.aspx");
             return PostBack(new Dictionary<string, string>
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.ServiceProcess;
 using System.Text;
 
@@ -25,6 +27,22 @@ namespace SmartCard.Services
         public static bool StopService(string serviceName, out StringBuilder text)
         {
             return Control(serviceName, ServiceControllerStatus.Stopped, out text);
+        }
+
+        /// <summary>
+        /// The services of those names that exist, with their status: a table of ServiceName and
+        /// ServiceStatus.
+        /// </summary>
+        public static DataTable GetServices(IEnumerable<string> names)
+        {
+            HashSet<string> wanted = new HashSet<string>(names, StringComparer.OrdinalIgnoreCase);
+            DataTable services = new DataTable();
+            services.Columns.Add("ServiceName");
+            services.Columns.Add("ServiceStatus");
+            foreach (ServiceController service in ServiceController.GetServices())
+                if (wanted.Contains(service.ServiceName))
+                    services.Rows.Add(service.ServiceName, service.Status.ToString());
+            return services;
         }
 
         private static bool Control(string serviceName, ServiceControllerStatus wanted, out StringBuilder text)
