@@ -12,7 +12,8 @@ namespace BCC.Core
 
         /// <summary>
         /// The signed-in user; while nobody is signed in, the user named in the sign-in attempt of
-        /// this request (the posted UserName box of the Login or ChangePassword control).
+        /// this request (the filled-in UserName box of the Login or ChangePassword control; a browser
+        /// posts the other one empty).
         /// </summary>
         public User User
         {
@@ -24,7 +25,7 @@ namespace BCC.Core
                 if (context.User != null && context.User.Identity.IsAuthenticated)
                     return User.GetByName(context.User.Identity.Name);
                 foreach (string key in context.Request.Form.AllKeys)
-                    if (key != null && key.EndsWith("$UserName", StringComparison.Ordinal))
+                    if (key != null && key.EndsWith("$UserName", StringComparison.Ordinal) && context.Request.Form[key] != "")
                         return User.GetByName(context.Request.Form[key]);
                 return null;
             }

@@ -29,10 +29,11 @@ namespace BCC.Tests
         private const string Known = "IntegrationHostInstance=Running\nIntegrationIsolatedHost=Running\n" +
             "EnterpriseSingleSignOn=Running\nRuleEngineUpdateService=Stopped\nPrintSpooler=Running\n";
 
-        // Clicks the link with the services checked, as the browser posts them.
+        // Unchecks every row, checks the services and clicks the link, as a user does in the browser.
         private static string Act(Browser browser, string link, params string[] services)
         {
-            Dictionary<string, string> boxes = new Dictionary<string, string>();
+            Dictionary<string, string> boxes = System.Text.RegularExpressions.Regex.Matches(browser.Html, "name=\"([^\"]*chkBoxService)\"")
+                .Cast<System.Text.RegularExpressions.Match>().ToDictionary(box => box.Groups[1].Value, box => (string)null);
             foreach (string service in services)
             {
                 string before = browser.Html.Substring(0, browser.Html.IndexOf(">" + service + "</td>"));

@@ -40,7 +40,8 @@ namespace BCC.Tests
             Assert.Contains(Failed, new Browser().SignIn(AuthStore.CreateUser("Right#2026"), "not-the-password"));
             Browser browser = new Browser();
             browser.SignIn("partner", "Partner#2026");
-            Assert.DoesNotContain(Failed, browser.Html);
+            Assert.EndsWith("/BAWS.aspx", browser.Url.AbsolutePath);
+            Assert.Contains(">partner</span>", browser.Html);
             Assert.Contains("value=\"partner\"", SignedInAs(browser));
         }
 
@@ -92,12 +93,12 @@ namespace BCC.Tests
             });
         }
 
+        // Nobody is signed in: the browser posts the sign-in form's user box too, empty.
         [Fact]
         public void ValidChangeRedirectsAndTheNewPasswordSignsIn()
         {
             string user = AuthStore.CreateUser("Old#pass1");
             Browser browser = new Browser();
-            browser.SignIn(user, "Old#pass1");
             Change(browser, user, "Old#pass1", "New#pass2");
             Assert.Equal("?message=1", browser.Url.Query);
             Assert.DoesNotContain("not successful", new Browser().SignIn(user, "New#pass2"));

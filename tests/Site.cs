@@ -115,7 +115,7 @@ namespace BCC.Tests
 
     /// <summary>
     /// Drives the site as a browser does: keeps cookies, and posts a page's form back with its
-    /// hidden fields.
+    /// fields.
     /// </summary>
     public class Browser
     {
@@ -141,24 +141,53 @@ namespace BCC.Tests
             return Keep(client.GetAsync(url).Result);
         }
 
-        /// <summary>Posts the current page's form with its hidden fields, the given fields and the event target.</summary>
+        /// <summary>Posts the current page's form with its fields, the given fields and the event target.</summary>
         public string PostBack(IDictionary<string, string> fields, string eventTarget = "", string eventArgument = "")
         {
             return Keep(Send(fields, eventTarget, eventArgument));
         }
 
-        /// <summary>Posts the current page's form back, as PostBack does, and returns the response as it is.</summary>
+        /// <summary>
+        /// Posts the current page's form back, as PostBack does, and returns the response as it is.
+        /// Like a browser, it posts every text, password and hidden input with its rendered value,
+        /// each checked checkbox, each select's selected option and each textarea's rendered text
+        /// less the newline that opens it, in the order of the page. A given field replaces the
+        /// rendered one; a null value leaves it out (an unchecked checkbox).
+        /// </summary>
         public HttpResponseMessage Send(IDictionary<string, string> fields, string eventTarget, string eventArgument = "")
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match hidden in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
-                form[hidden.Groups[1].Value] = HttpUtility.HtmlDecode(hidden.Groups[2].Value);
+            foreach (Match element in Regex.Matches(Html, "<input [^>]*>|<select [^>]*>(?<options>.*?)</select>|" +
+                "<textarea [^>]*>(?<text>.*?)</textarea>", RegexOptions.Singleline))
+            {
+                string name = Attribute(element.Value, "name"), type = Attribute(element.Value, "type");
+                Match option = Regex.Match(element.Groups["options"].Value, "<option [^>]*selected=\"selected\"[^>]*>");
+                if (name == null || Attribute(element.Value, "disabled") != null)
+                    continue;
+                if (element.Groups["text"].Success)
+                    form[name] = Regex.Replace(HttpUtility.HtmlDecode(element.Groups["text"].Value), "^\n", "");
+                else if (element.Groups["options"].Success && option.Success)
+                    form[name] = Attribute(option.Value, "value");
+                else if (type == "text" || type == "password" || type == "hidden")
+                    form[name] = Attribute(element.Value, "value") ?? "";
+                else if (type == "checkbox" && Attribute(element.Value, "checked") != null)
+                    form[name] = Attribute(element.Value, "value") ?? "on";
+            }
             form["__EVENTTARGET"] = eventTarget;
             form["__EVENTARGUMENT"] = eventArgument;
             foreach (KeyValuePair<string, string> field in fields)
-                form[field.Key] = field.Value;
+                if (field.Value == null)
+                    form.Remove(field.Key);
+                else
+                    form[field.Key] = field.Value;
             string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
             return client.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result;
+        }
+
+        private static string Attribute(string tag, string name)
+        {
+            Match attribute = Regex.Match(tag.Substring(0, tag.IndexOf('>')), "\\s" + name + "=\"([^\"]*)\"");
+            return attribute.Success ? HttpUtility.HtmlDecode(attribute.Groups[1].Value) : null;
         }
 
         /// <summary>Clicks the LinkButton (a __doPostBack link) of the current page whose name ends with the suffix.</summary>
