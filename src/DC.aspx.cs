@@ -63,6 +63,8 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             lblError.Text = "Configuration is being updated...... Please wait until process completed";
             lblError.DataBind();
             upError.Update();
+            // A browser posts back the indentation that Mono renders before the text; XML allows none before its declaration.
+            configXmlText.Text = configXmlText.Text.TrimStart();
             string s = configXmlText.Text + "<BR/>"; // This additional <br>is being added to resolve the missing linebreak issue
             StringReader reader = new StringReader(configXmlText.Text);
             XmlDocument xmlDoc = new XmlDocument();
@@ -264,6 +266,8 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             lblError.Text = "Configuration is being updated...... Please wait until process completed";
             lblError.DataBind();
             upError.Update();
+            // A browser posts back the indentation that Mono renders before the text; XML allows none before its declaration.
+            configXmlText.Text = configXmlText.Text.TrimStart();
             string s = configXmlText.Text + "<BR/>"; // This additional <br>is being added to resolve the missing linebreak issue
             StringReader reader = new StringReader(configXmlText.Text);
             XmlDocument xmlDoc = new XmlDocument();

@@ -21,10 +21,13 @@ namespace BCC.Tests
             return browser;
         }
 
-        private static string Save(Browser browser, string link, string xml)
+        // Without xml, the configuration goes back as the page rendered it.
+        private static string Save(Browser browser, string link, string xml = null)
         {
-            return browser.PostBack(new Dictionary<string, string> { { browser.Field("$configXmlText"), xml } },
-                "ctl00$leftContentPlaceHolder$" + link);
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            if (xml != null)
+                fields[browser.Field("$configXmlText")] = xml;
+            return browser.PostBack(fields, "ctl00$leftContentPlaceHolder$" + link);
         }
 
         // Runs the test and puts the stand-in's stored configuration back afterwards.
@@ -74,6 +77,9 @@ namespace BCC.Tests
             KeepingConfiguration(() =>
             {
                 Browser browser = SignedIn("Administrator");
+                Assert.Contains("&lt;?xml version=", browser.Html);
+                Assert.Contains("Configuration updated successfully", Save(browser, "save"));
+                Assert.StartsWith("<?xml version=", File.ReadAllText(ConfigFile));
                 Assert.Contains("Configuration updated successfully", Save(browser, "save", "<Config>\n  <Saved>1</Saved>\n</Config>"));
                 Assert.Contains("&lt;Saved&gt;1&lt;/Saved&gt;", browser.Get("DC.aspx"));
                 Assert.Equal("<Config>\n  <Saved>1</Saved>\n</Config>" + System.Environment.NewLine, File.ReadAllText(ConfigFile));
@@ -85,6 +91,7 @@ namespace BCC.Tests
                 browser.PostBack(new Dictionary<string, string>(), "ctl00$leftContentPlaceHolder$template");
                 Assert.Contains("&lt;DeploymentConfiguration&gt;", browser.Html);
                 Assert.DoesNotContain("&lt;Applied/&gt;", browser.Html);
+                Assert.Contains("Configuration updated successfully", Save(browser, "submit"));
             });
         }
 
