@@ -214,17 +214,16 @@ public partial class Service : System.Web.UI.Page
                     else
                     {
                         successList.Add("" + grvr.Cells[1].Text);
-                        // Each success hides the error image again, so its final state follows
-                        // only the last checked row.
-                        errorImg.Visible = false;
+                        // A success leaves the error image shown for an earlier failure.
+                        errorImg.Visible = errorList.Count > 0;
                     }
 
                 }
             }
         }
-        // errorString holds what the last call returned, not an accumulation, so whether an audit
-        // entry is written depends on the last service attempted.
-        if (errorString.Length > 0)
+        // An audit entry is written whenever a service was attempted; errorString holds only
+        // what the last call returned, and a clean stop may return none.
+        if (errorList.Count + successList.Count > 0)
         {
             //For OCF Auditlog
             if (errorList.Count > 0 && successList.Count > 0)
@@ -291,14 +290,13 @@ public partial class Service : System.Web.UI.Page
                     else
                     {
                         successList.Add("" + grvr.Cells[1].Text);
-                        errorImg.Visible = false;
+                        errorImg.Visible = errorList.Count > 0;
                     }
                 }
             }
         }
-        // Same rule as for stopping: the audit entry depends on the text left by the last start
-        // attempt.
-        if (errorString.Length > 0)
+        // Same rule as for stopping: an entry whenever a service was attempted.
+        if (errorList.Count + successList.Count > 0)
         {
             //For OCF Auditlog
             if (errorList.Count > 0 && successList.Count > 0)
