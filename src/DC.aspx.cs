@@ -72,6 +72,8 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             xmlDoc.Load(reader);
             bobj.ExecuteUpdateConfig(s, Request.UserHostAddress);
             
+            errorImg.Visible = false;
+            okImg.Visible = true;
             lblError.Text = "Configuration updated successfully";
             submit.Enabled = true;
             enableDisableLinks(true);
@@ -91,11 +93,11 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
         {
             try
             {
-                errorImg.Visible = false;
-                okImg.Visible = true;
+                errorImg.Visible = true;
+                okImg.Visible = false;
                 submit.Enabled = true;
-                lblError.ForeColor = System.Drawing.Color.Black;
-                lblError.Text = (exp.Message.IndexOf("SOAP") >= 0) ? "Configuration updated successfully" : exp.Message;
+                lblError.ForeColor = System.Drawing.Color.Red;
+                lblError.Text = exp.Message;
                 enableDisableLinks(true);
                 lblError.DataBind();
                 upError.Update();
@@ -275,6 +277,8 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             xmlDoc.Load(reader);
             bobj.ExecuteUpdateConfig(s, Request.UserHostAddress);
           
+            errorImg.Visible = false;
+            okImg.Visible = true;
             lblError.Text = "Configuration updated successfully";
             submit.Enabled = true;
             save.Enabled = true;
@@ -296,10 +300,10 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
         {
             try
             {
-                errorImg.Visible = false;
-                okImg.Visible = true;
-                lblError.ForeColor = System.Drawing.Color.Black;
-                lblError.Text = (exp.Message.IndexOf("SOAP") >= 0) ? "Configuration updated successfully" : exp.Message;
+                errorImg.Visible = true;
+                okImg.Visible = false;
+                lblError.ForeColor = System.Drawing.Color.Red;
+                lblError.Text = exp.Message;
                 submit.Enabled = true;
                 save.Enabled = true;
                 template.Enabled = true;

@@ -78,7 +78,9 @@ namespace BCC.Tests
             {
                 Browser browser = SignedIn("Administrator");
                 Assert.Contains("&lt;?xml version=", browser.Html);
-                Assert.Contains("Configuration updated successfully", Save(browser, "save"));
+                string html = Save(browser, "save");
+                Assert.Contains("Configuration updated successfully", html);
+                Assert.Contains("_okImg\"", html);
                 Assert.StartsWith("<?xml version=", File.ReadAllText(ConfigFile));
                 Assert.Contains("Configuration updated successfully", Save(browser, "save", "<Config>\n  <Saved>1</Saved>\n</Config>"));
                 Assert.Contains("&lt;Saved&gt;1&lt;/Saved&gt;", browser.Get("DC.aspx"));
@@ -96,7 +98,7 @@ namespace BCC.Tests
         }
 
         [Fact]
-        public void InvalidXmlIsRefusedAndNotStored()
+        public void InvalidXmlIsRefusedAndAFailedUpdateIsShownAsAFailure()
         {
             KeepingConfiguration(() =>
             {
@@ -104,6 +106,24 @@ namespace BCC.Tests
                 string before = File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null;
                 Assert.Contains("Please recheck the Configuration file contents, invalid XML: ", Save(browser, "save", "<Config><Open></Config>"));
                 Assert.Equal(before, File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null);
+
+                // The agent service cannot write its store and answers with a SOAP fault.
+                File.Delete(ConfigFile);
+                Directory.CreateDirectory(ConfigFile);
+                try
+                {
+                    foreach (string link in new[] { "save", "submit" })
+                    {
+                        string html = Save(browser, link, "<Config/>");
+                        Assert.Contains("is denied", html);
+                        Assert.Contains("_errorImg\"", html);
+                        Assert.DoesNotContain("_okImg\"", html);
+                    }
+                }
+                finally
+                {
+                    Directory.Delete(ConfigFile);
+                }
             });
         }
     }
