@@ -9,7 +9,6 @@ namespace BCC.Core
     {
         string UserName { get; }
         bool IsLockedOut { get; set; }
-        bool ChangePasswordQuestionAndAnswer(string password, string newPasswordQuestion, string newPasswordAnswer);
     }
 
     /// <summary>
@@ -28,11 +27,6 @@ namespace BCC.Core
         public string UserName { get { return user.UserName; } }
 
         public bool IsLockedOut { get; set; }
-
-        public bool ChangePasswordQuestionAndAnswer(string password, string newPasswordQuestion, string newPasswordAnswer)
-        {
-            return user.ChangePasswordQuestionAndAnswer(password, newPasswordQuestion, newPasswordAnswer);
-        }
 
         public static IMembershipUser MembershipUser(User user)
         {

@@ -164,7 +164,6 @@ public partial class Default : System.Web.UI.Page
 
 				if (!cp)
 				{
-					minfo.ChangePasswordQuestionAndAnswer(oldPwd, "", ChPwd.NewPassword);
 					ChPwd.ChangePasswordFailureText = StringResources.PasswordChanged;
 					ChPwd.CssClass = "ResszUgehwwgr7PrbQlzHedllkRtlugqlt989h4n4y-g5u5-3394-8400-3m4516k8091i";
 				}

@@ -116,6 +116,9 @@ namespace BCC.Tests
             Assert.Contains("not contain enough special characters", Change(browser, user, "Old#pass1", "Abcdefgh1"));
             Assert.Contains("must differ from the current password", Change(browser, user, "Old#pass1", "Old#pass1"));
             Assert.Contains("the current password is not correct", Change(browser, user, "Wrong#pass", "New#pass2"));
+            // The wrong current password counts as one failed attempt, not two.
+            Assert.Equal(1, Convert.ToInt32(AuthStore.Scalar("SELECT m.FailedPasswordAttemptCount FROM aspnet_Membership m " +
+                "JOIN aspnet_Users u ON u.UserId = m.UserId WHERE u.UserName = @user", "@user", user)));
             Assert.DoesNotContain("not successful", new Browser().SignIn(user, "Old#pass1"));
         }
     }
