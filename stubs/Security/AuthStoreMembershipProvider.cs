@@ -1,7 +1,7 @@
 // Stand-in for the SQL Server membership provider, which cannot run here: keeps the users in the
 // authStore database (aspnet_Users, aspnet_Membership) and does what the site calls: sign-in with
-// failed-attempt counting and lock-out, GetUser, ChangePassword, ChangePasswordQuestionAndAnswer
-// and UpdateUser. Other members are not used by the site and are not supported.
+// failed-attempt counting and lock-out, GetUser, ChangePassword and UpdateUser; it also keeps
+// ChangePasswordQuestionAndAnswer. Other members are not used by the site and are not supported.
 using System;
 using System.Collections.Specialized;
 using System.Data;
