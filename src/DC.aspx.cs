@@ -18,8 +18,8 @@ using BCC.Core.Domains;
 
 public partial class DeploymentConfiguration : System.Web.UI.Page
 {
-    #region private private data member/properites
-    private BonusTalkAgent.BonusTalkAgent bobj = new BonusTalkAgent.BonusTalkAgent();
+    #region private data member/properties
+    private BonusTalkAgent.BonusTalkAgent agent = new BonusTalkAgent.BonusTalkAgent();
     #endregion
 
 
@@ -65,12 +65,11 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             upError.Update();
             // A browser posts back the indentation that Mono renders before the text; XML allows none before its declaration.
             configXmlText.Text = configXmlText.Text.TrimStart();
-            string s = configXmlText.Text + "<BR/>"; // This additional <br>is being added to resolve the missing linebreak issue
             StringReader reader = new StringReader(configXmlText.Text);
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(reader);
-            bobj.ExecuteUpdateConfig(s, Request.UserHostAddress);
+            agent.ExecuteUpdateConfig(configXmlText.Text + "<BR/>", Request.UserHostAddress); // This additional <br>is being added to resolve the missing linebreak issue
             
             errorImg.Visible = false;
             okImg.Visible = true;
@@ -118,12 +117,12 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
     private void PopulateAdapterDetails()
     {
         string status;
-        Object objAdapterList = bobj.ExecuteGetAdapterList(out status);
-        if (((DataSet)objAdapterList).Tables.Count > 0)
+        DataSet adapters = agent.ExecuteGetAdapterList(out status);
+        if (adapters.Tables.Count > 0)
         {
-            if (((DataSet)objAdapterList).Tables[0].Rows.Count > 0)
+            if (adapters.Tables[0].Rows.Count > 0)
             {
-                adapterList.DataSource = objAdapterList;
+                adapterList.DataSource = adapters;
                 adapterList.DataBind();
                 adapterPanel.Visible = true;
             }
@@ -142,7 +141,7 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
         submit.Enabled = false;
         save.Enabled = false;
         template.Enabled = false;
-        configXml = bobj.ExecuteGetConfig();
+        configXml = agent.ExecuteGetConfig();
         if (configXml != "")
         {
             configXmlText.Text = configXml;
@@ -188,15 +187,15 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
     {
         try
         {
-            Object WebAuthServicesStatus = bobj.ExecuteGetStatus(true);
-            Object ServiceBrokerStatus = bobj.ExecuteGetStatus(false);
+            DataSet WebAuthServicesStatus = agent.ExecuteGetStatus(true);
+            DataSet ServiceBrokerStatus = agent.ExecuteGetStatus(false);
 
             LinkButton link;
 
             link = new LinkButton();
             link.ID = "WebAuthServicesStatus";
             link.Text = "Get Web Auth Services Status";
-            link.OnClientClick = "var wnWebAuthServicesStatus = window.open('" + ((DataSet)WebAuthServicesStatus).Tables[0].Rows[0]["URL"].ToString() + "','WebAuthServicesStatus','status=1,toolbar=0,width=700,height=500,scrollbars=1,resizable=1,left=100,top=100'); wnWebAuthServicesStatus.focus();return false;";
+            link.OnClientClick = "var wnWebAuthServicesStatus = window.open('" + WebAuthServicesStatus.Tables[0].Rows[0]["URL"].ToString() + "','WebAuthServicesStatus','status=1,toolbar=0,width=700,height=500,scrollbars=1,resizable=1,left=100,top=100'); wnWebAuthServicesStatus.focus();return false;";
             link.CssClass = "linkConfig";
             link.ToolTip = "Click to view Web Auth Services status";
             linkButtonGroup.Controls.Add(new LiteralControl(" "));
@@ -207,7 +206,7 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             link = new LinkButton();
             link.ID = "ServiceBrokerStatus";
             link.Text = "Get Service Broker Status";
-            link.OnClientClick = "winMachineStatus = window.open('" + ((DataSet)ServiceBrokerStatus).Tables[0].Rows[0]["URL"] + "','ServiceBrokerStatus','status=1,toolbar=0,width=700,height=500,scrollbars=1,resizable=1,left=100,top=100'); winMachineStatus.focus();return false;";
+            link.OnClientClick = "winMachineStatus = window.open('" + ServiceBrokerStatus.Tables[0].Rows[0]["URL"] + "','ServiceBrokerStatus','status=1,toolbar=0,width=700,height=500,scrollbars=1,resizable=1,left=100,top=100'); winMachineStatus.focus();return false;";
             link.CssClass = "linkConfig";
             link.ToolTip = "Click to view Service Broker status ";
             linkButtonGroup.Controls.Add(new LiteralControl(" "));
@@ -229,8 +228,8 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
        
-        bobj.Timeout = System.Convert.ToInt32(Core.GetAppSetting("WebServiceTimeouts"));
-        bobj.Url = System.Convert.ToString(Core.GetAppSetting("BCCServiceURL"));
+        agent.Timeout = System.Convert.ToInt32(Core.GetAppSetting("WebServiceTimeouts"));
+        agent.Url = Core.GetAppSetting("BCCServiceURL");
         if (!Page.IsPostBack)
         {
             lblError.Visible = false;
@@ -270,12 +269,11 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             upError.Update();
             // A browser posts back the indentation that Mono renders before the text; XML allows none before its declaration.
             configXmlText.Text = configXmlText.Text.TrimStart();
-            string s = configXmlText.Text + "<BR/>"; // This additional <br>is being added to resolve the missing linebreak issue
             StringReader reader = new StringReader(configXmlText.Text);
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(reader);
-            bobj.ExecuteUpdateConfig(s, Request.UserHostAddress);
+            agent.ExecuteUpdateConfig(configXmlText.Text + "<BR/>", Request.UserHostAddress); // This additional <br>is being added to resolve the missing linebreak issue
           
             errorImg.Visible = false;
             okImg.Visible = true;
@@ -333,10 +331,7 @@ public partial class DeploymentConfiguration : System.Web.UI.Page
             lblError.ForeColor = System.Drawing.Color.Black;
             errorImg.Visible = false;
             okImg.Visible = false;
-            string configXml;
-
-            configXml = bobj.ExecuteGetTemplate();
-            configXmlText.Text = configXml;
+            configXmlText.Text = agent.ExecuteGetTemplate();
             lblError.Visible = false;
             upTextArea.Update();
         }
