@@ -15,9 +15,9 @@ public partial class Default : System.Web.UI.Page
 		
 		// Each load replaces the stored menu item with its parent, walking up until it becomes
 		// null.
-		MenuItem muattr = Session["MenuItem"] as MenuItem;
-		if (muattr != null)
-			Session["MenuItem"] = muattr.Parent;
+		MenuItem menuItem = Session["MenuItem"] as MenuItem;
+		if (menuItem != null)
+			Session["MenuItem"] = menuItem.Parent;
 	}
 
 	protected void Login_OnLoggingIn(object sender, LoginCancelEventArgs e)
@@ -80,9 +80,9 @@ public partial class Default : System.Web.UI.Page
 					// text.
 					if (user.IsLockedOut)
 					{
-						IMembershipUser membIUser = MembershipUserAdapter.MembershipUser(user);
-						membIUser.IsLockedOut = user.IsLockedOut;
-						MembershipUserAdapter.UpdateUser(membIUser);
+						IMembershipUser membershipUser = MembershipUserAdapter.MembershipUser(user);
+						membershipUser.IsLockedOut = user.IsLockedOut;
+						MembershipUserAdapter.UpdateUser(membershipUser);
 						myLogin.FailureText = StringResources.UserHasBeenLocked;
 					}
 				}
@@ -108,12 +108,11 @@ public partial class Default : System.Web.UI.Page
 		changePwdPanel.Visible = true;
 		passwordChangeAttempted = true;
 
-		UserFacade userfa = UserFacade.Instance;
-		User user = userfa.User;
+		User user = UserFacade.Instance.User;
 
 		if (user != null)
 		{
-			IMembershipUser minfo = MembershipUserAdapter.MembershipUser(user);
+			IMembershipUser membershipUser = MembershipUserAdapter.MembershipUser(user);
 
 			string oldPwd = ChPwd.CurrentPassword;
 			string newPwd = ChPwd.NewPassword;
@@ -160,9 +159,9 @@ public partial class Default : System.Web.UI.Page
 
 			try
 			{
-				bool cp = MembershipUserAdapter.ChangePassword(minfo.UserName, oldPwd, newPwd);
+				bool changed = MembershipUserAdapter.ChangePassword(membershipUser.UserName, oldPwd, newPwd);
 
-				if (!cp)
+				if (!changed)
 				{
 					ChPwd.ChangePasswordFailureText = StringResources.PasswordChanged;
 					ChPwd.CssClass = "ResszUgehwwgr7PrbQlzHedllkRtlugqlt989h4n4y-g5u5-3394-8400-3m4516k8091i";
@@ -172,9 +171,6 @@ public partial class Default : System.Web.UI.Page
 			}
 			catch (Exception ex)
 			{
-				ErrorMessage errorMessageEmail = new ErrorMessage();
-				errorMessageEmail.SetException = ex;
-
 				Bootstrapper.ExceptionManager.Process(ex, false);
 
 				ChPwd.ChangePasswordFailureText = StringResources.PasswordChangedDenied;
