@@ -201,19 +201,19 @@ public partial class Service : System.Web.UI.Page
             CheckBox chkBox = (CheckBox)grvr.FindControl("chkBoxService");
             if (chkBox != null)
             {
-                if (chkBox.Checked == true)
+                if (chkBox.Checked)
                 {
                     // Column 1 holds the ServiceName field, which is passed as the service to
                     // stop.
                     if (!clsCommon.StopService(grvr.Cells[1].Text, out errorString))
                     {
-                        errorList.Add("" + grvr.Cells[1].Text + " : " + errorString.ToString());
+                        errorList.Add(grvr.Cells[1].Text + " : " + errorString.ToString());
                         lblError.Visible = true;
                         errorImg.Visible = true;
                     }
                     else
                     {
-                        successList.Add("" + grvr.Cells[1].Text);
+                        successList.Add(grvr.Cells[1].Text);
                         // A success leaves the error image shown for an earlier failure.
                         errorImg.Visible = errorList.Count > 0;
                     }
@@ -279,17 +279,17 @@ public partial class Service : System.Web.UI.Page
             CheckBox chkBox = (CheckBox)grvr.FindControl("chkBoxService");
             if (chkBox != null)
             {
-                if (chkBox.Checked == true)
+                if (chkBox.Checked)
                 {
                     if (!clsCommon.StartService(grvr.Cells[1].Text, out errorString))
                     {
-                        errorList.Add("" + grvr.Cells[1].Text + " : " + errorString.ToString());
+                        errorList.Add(grvr.Cells[1].Text + " : " + errorString.ToString());
                         lblError.Visible = true;
                         errorImg.Visible = true;
                     }
                     else
                     {
-                        successList.Add("" + grvr.Cells[1].Text);
+                        successList.Add(grvr.Cells[1].Text);
                         errorImg.Visible = errorList.Count > 0;
                     }
                 }

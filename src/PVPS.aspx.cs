@@ -165,7 +165,6 @@ public partial class PartnerWebService : System.Web.UI.Page
         //display the xml response to screen
         outResponse.Text = result;
         Session["serviceResponse"] = result;
-        result = null;
     }
 
     /// <summary>

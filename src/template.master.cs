@@ -27,11 +27,7 @@ public partial class Template : System.Web.UI.MasterPage
         {
             // Logout visibility is the only state kept; the user panel is set alongside it but not
             // read back.
-            if (btnLogout.Visible == true)
-            {
-                return true;
-            }
-            return false;
+            return btnLogout.Visible;
         }
         set
         {
